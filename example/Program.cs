@@ -1,6 +1,8 @@
 // Plays the engine's and the plug-in's part: a reload turned each job struct into its new version.
 using System;
+using System.Linq;
 using JobForwarders;
+using NorlaNix.HotReload.EventDispatch;
 using Unity.Jobs;
 using UnityEngine;
 using UnityEngine.ParticleSystemJobs;
@@ -14,6 +16,34 @@ particles.Emit(7);
 var batches = new BatchJobV1 { sizes = new int[7] };
 ParticleBatchForwarders.Schedule<BatchJobV1, BatchJobV2>(ref batches, particles, 3, new JobHandle()).Complete();
 Console.WriteLine("Particle batch job, version 2 on version 1's data (batch sizes by start index): " + string.Join(", ", batches.sizes));
+
+// A scene with one Player, whose class has no Update; the reload adds static Update(Player).
+var players = new[] { new GameObject("Player 1").AddComponent<Player>() }.ToList();
+void DeliverUpdate(string when)
+{
+    Console.WriteLine($"{when}: the engine delivers Update to {string.Join(", ", players.Select(player => player.gameObject.name))}");
+    foreach (var player in players)
+    {
+        player.gameObject.SendMessage("Update");
+    }
+}
+var update = typeof(PlayerReload).GetMethod(nameof(PlayerReload.Update));
+EventDispatcher.RegisterMethodHooks(update);
+DeliverUpdate("Frame 1, after RegisterMethodHooks");
+players.Add(new GameObject("Player 2").AddComponent<Player>());
+Engine.EndFrame();
+DeliverUpdate("Frame 2, Player 2 added in frame 1");
+EventDispatcher.RemoveMethodHooks(update);
+DeliverUpdate("Frame 3, after RemoveMethodHooks");
+
+class Player : MonoBehaviour
+{
+}
+
+static class PlayerReload
+{
+    public static void Update(Player self) => Debug.Log($"  Update reached {self.gameObject.name}");
+}
 
 struct SquareJobV1 : IJobFor
 {
