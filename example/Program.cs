@@ -2,7 +2,9 @@
 using System;
 using System.Linq;
 using JobForwarders;
+using System.Threading;
 using NorlaNix.HotReload.EventDispatch;
+using NorlaNix.HotReload.h;
 using Unity.Jobs;
 using UnityEngine;
 using UnityEngine.ParticleSystemJobs;
@@ -22,9 +24,14 @@ var players = new[] { new GameObject("Player 1").AddComponent<Player>() }.ToList
 void DeliverUpdate(string when)
 {
     Console.WriteLine($"{when}: the engine delivers Update to {string.Join(", ", players.Select(player => player.gameObject.name))}");
+    PlayerReload.Calls = 0;
     foreach (var player in players)
     {
         player.gameObject.SendMessage("Update");
+    }
+    if (PlayerReload.Calls == 0)
+    {
+        Console.WriteLine("  no Player got Update");
     }
 }
 var update = typeof(PlayerReload).GetMethod(nameof(PlayerReload.Update));
@@ -36,13 +43,39 @@ DeliverUpdate("Frame 2, Player 2 added in frame 1");
 EventDispatcher.RemoveMethodHooks(update);
 DeliverUpdate("Frame 3, after RemoveMethodHooks");
 
+// The reload server's stand-in, on a free loopback port, then a port where nothing listens.
+void Send(string url, string payload)
+{
+    var done = new ManualResetEventSlim();
+    ServerBridge.SendWithTimeout(url, payload, 5, (error, answer) =>
+    {
+        Console.WriteLine($"  callback: error = {error ?? "null"}, answer = {answer ?? "null"}");
+        done.Set();
+    });
+    done.Wait();
+}
+using (var server = new ReloadServer())
+{
+    Console.WriteLine($"ServerBridge posts BuildPayload(\"Player.cs\", \"Update\") to the reload server at {server.Url}");
+    Send(server.Url, ServerBridge.Serialize(ServerBridge.BuildPayload("Player.cs", "Update")));
+}
+var closedPort = ReloadServer.FreePort();
+Console.WriteLine($"ServerBridge posts to port {closedPort}, where nothing listens");
+Send(ReloadServer.UrlOf(closedPort), ServerBridge.Serialize(ServerBridge.BuildFlagPayload()));
+
 class Player : MonoBehaviour
 {
 }
 
 static class PlayerReload
 {
-    public static void Update(Player self) => Debug.Log($"  Update reached {self.gameObject.name}");
+    public static int Calls;
+
+    public static void Update(Player self)
+    {
+        Calls++;
+        Debug.Log($"  Update reached {self.gameObject.name}");
+    }
 }
 
 struct SquareJobV1 : IJobFor
