@@ -40,7 +40,27 @@ public class ServerBridgeTests
         Assert.Null(answer);
     }
 
-    static readonly List<string> Order = new List<string>();
+    [Fact]
+    public void APrefixMarkedPatchBeforeRunsBeforeTheNamedOwners()
+    {
+        var first = new Harmony("tests.first");
+        var second = new Harmony("tests.second");
+        PatchOrder.Patch(first, nameof(PatchOrder.Marked), nameof(PatchOrder.FirstOwnerPrefix));
+        PatchOrder.Patch(second, nameof(PatchOrder.Marked), nameof(PatchOrder.MarkedSecondOwnerPrefix));
+        PatchOrder.Patch(first, nameof(PatchOrder.Unmarked), nameof(PatchOrder.FirstOwnerPrefix));
+        PatchOrder.Patch(second, nameof(PatchOrder.Unmarked), nameof(PatchOrder.SecondOwnerPrefix));
+
+        PatchOrder.Marked();
+        PatchOrder.Unmarked();
+
+        Assert.Equal(new[] { "second", "first", "first", "second" }, PatchOrder.Order);
+    }
+}
+
+// Two methods that two Harmony owners patch with a prefix each; one of the second owner's is marked.
+public static class PatchOrder
+{
+    public static readonly List<string> Order = new List<string>();
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Marked() { }
@@ -55,24 +75,8 @@ public class ServerBridgeTests
 
     public static void SecondOwnerPrefix() => Order.Add("second");
 
-    static void Patch(Harmony owner, string original, string prefix)
+    internal static void Patch(Harmony owner, string original, string prefix)
     {
-        owner.Patch(typeof(ServerBridgeTests).GetMethod(original), new HarmonyLib.HarmonyMethod(typeof(ServerBridgeTests).GetMethod(prefix)));
-    }
-
-    [Fact]
-    public void APrefixMarkedPatchBeforeRunsBeforeTheNamedOwners()
-    {
-        var first = new Harmony("tests.first");
-        var second = new Harmony("tests.second");
-        Patch(first, nameof(Marked), nameof(FirstOwnerPrefix));
-        Patch(second, nameof(Marked), nameof(MarkedSecondOwnerPrefix));
-        Patch(first, nameof(Unmarked), nameof(FirstOwnerPrefix));
-        Patch(second, nameof(Unmarked), nameof(SecondOwnerPrefix));
-
-        Marked();
-        Unmarked();
-
-        Assert.Equal(new[] { "second", "first", "first", "second" }, Order);
+        owner.Patch(typeof(PatchOrder).GetMethod(original), new HarmonyLib.HarmonyMethod(typeof(PatchOrder).GetMethod(prefix)));
     }
 }
