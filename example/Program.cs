@@ -1,8 +1,9 @@
-// Plays the engine's and the plug-in's part: a reload turned each job struct into its new version.
+// Plays the engine's and the reload's part: job structs replaced by new versions, a message added to a
+// behaviour class, and the runtime talking to the reload server's stand-in.
 using System;
 using System.Linq;
-using JobForwarders;
 using System.Threading;
+using JobForwarders;
 using NorlaNix.HotReload.EventDispatch;
 using NorlaNix.HotReload.h;
 using Unity.Jobs;
