@@ -33,6 +33,7 @@ public static class ReloadedMethods
     public static void OnAudioFilterRead(Speaker self, float[] data, int channels) => Calls.Add(new object[] { self, data, channels });
     public static void Update(Leaver self) => Calls.Add(new object[] { self });
     public static void Update(Spawned self) => Calls.Add(new object[] { self });
+    public static void Awake(Spawned self) => Calls.Add(new object[] { "awake", self });
     public static void Update(BaseUnit self) => Calls.Add(new object[] { "base", self });
     public static void Update(Soldier self) => Calls.Add(new object[] { "soldier", self });
     public static void Update(Declaring self) => Calls.Add(new object[] { self });
@@ -92,6 +93,7 @@ public class EventDispatcherTests
     public void BehavioursCreatedLaterGetTheMessageOnceAFrameHasEnded()
     {
         EventDispatcher.RegisterMethodHooks(ReloadedMethods.Get("Update", typeof(Spawned)));
+        EventDispatcher.RegisterMethodHooks(ReloadedMethods.Get("Awake", typeof(Spawned)));
         var spawned = Spawn<Spawned>();
 
         spawned.gameObject.SendMessage("Update");
@@ -99,7 +101,8 @@ public class EventDispatcherTests
         Engine.EndFrame();
         spawned.gameObject.SendMessage("Update");
 
-        Assert.Equal(new[] { new object[] { spawned } }, ReloadedMethods.Calls);
+        // The Awake proxy's Awake runs inside AddComponent, as soon as the proxy is attached.
+        Assert.Equal(new[] { new object[] { "awake", spawned }, new object[] { spawned } }, ReloadedMethods.Calls);
     }
 
     [Fact]

@@ -34,10 +34,15 @@ public class ServerBridgeTests
     [Fact]
     public void APostThatFailsCallsBackWithTheError()
     {
+        using var server = new ReloadServer();
+
         var (error, answer) = Send(ReloadServer.UrlOf(ReloadServer.FreePort()), "{}");
+        var (statusError, statusAnswer) = Send(server.Url + "missing", "{}");
 
         Assert.StartsWith("HttpRequestException: ", error);
         Assert.Null(answer);
+        Assert.Equal("HttpRequestException: 404 Not Found", statusError);
+        Assert.Null(statusAnswer);
     }
 
     [Fact]

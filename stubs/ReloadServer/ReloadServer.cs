@@ -1,6 +1,6 @@
 // Stand-in for the reload server, which is not part of this project: an HTTP server on 127.0.0.1, on a
-// port given to it or a free one, that answers each POST with status 200 and the body that it received.
-// The example and the tests start it.
+// port given to it or a free one, that answers each POST to / with status 200 and the body that it
+// received, a POST to another path with 404. The example and the tests start it.
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -52,6 +52,11 @@ public sealed class ReloadServer : IDisposable
                 if (context.Request.HttpMethod != "POST")
                 {
                     response.StatusCode = 405;
+                    continue;
+                }
+                if (context.Request.Url.AbsolutePath != "/")
+                {
+                    response.StatusCode = 404;
                     continue;
                 }
                 response.ContentType = context.Request.ContentType;

@@ -71,12 +71,15 @@ namespace UnityEngine
             return (T)AddComponent(typeof(T));
         }
 
-        // Creates the component, so that its constructor runs, as in the engine.
+        // Creates the component, so that its constructor runs, then its Awake and OnEnable, as the engine does
+        // on an active object before AddComponent returns.
         public Component AddComponent(Type componentType)
         {
             var component = (Component)Activator.CreateInstance(componentType, true);
             component.gameObject = this;
             Components.Add(component);
+            Call(component, "Awake");
+            Call(component, "OnEnable");
             return component;
         }
 
@@ -90,9 +93,14 @@ namespace UnityEngine
         {
             foreach (var component in Components.ToArray())
             {
-                var method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                method?.Invoke(component, args);
+                Call(component, methodName, args);
             }
+        }
+
+        private static void Call(Component component, string methodName, params object[] args)
+        {
+            var method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            method?.Invoke(component, args);
         }
     }
 

@@ -130,7 +130,11 @@ namespace NorlaNix.HotReload.EventDispatch
     // The base of the proxies: a component beside one target behaviour.
     internal abstract class EventProxy : MonoBehaviour
     {
-        internal MonoBehaviour Target;
+        // The behaviour that Attach is adding a proxy for: the engine runs Awake, OnEnable and Reset inside
+        // AddComponent, so the proxy takes its target when it is created.
+        private static MonoBehaviour attaching;
+
+        internal MonoBehaviour Target = attaching;
 
         // While the type has a hook for the message, the behaviour has exactly one proxy for it.
         internal static bool Attach<TProxy>(MonoBehaviour behaviour, EventHookTable hooks, Type type, UnityEventKind kind) where TProxy : EventProxy
@@ -141,7 +145,9 @@ namespace NorlaNix.HotReload.EventDispatch
             }
             if (FindProxy<TProxy>(behaviour) == null)
             {
-                behaviour.gameObject.AddComponent<TProxy>().Target = behaviour;
+                attaching = behaviour;
+                behaviour.gameObject.AddComponent<TProxy>();
+                attaching = null;
             }
             return true;
         }

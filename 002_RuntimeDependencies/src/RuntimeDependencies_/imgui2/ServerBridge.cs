@@ -73,6 +73,10 @@ namespace NorlaNix.HotReload.h
 									Debug.LogError(ex);
 								}
 							}
+							else
+							{
+								throw new HttpRequestException((int) response.StatusCode + " " + response.ReasonPhrase);
+							}
 						}
 					}
 				}
