@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine, not the engine itself: the objects, components, coroutines, logs and
-// message argument types that 002_RuntimeDependencies calls. The engine's own side, for the example and
+// message argument types that RuntimeDependencies calls. The engine's own side, for the example and
 // the tests: GameObject.SendMessage delivers a message, Engine.EndFrame ends a frame.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine, not the engine itself: the job system and the particle system jobs
-// that 001_RuntimeDependencies2019 calls. A scheduled job runs at once, on the calling thread.
+// that RuntimeDependencies2019 calls. A scheduled job runs at once, on the calling thread.
 using Unity.Jobs;
 
 namespace Unity.Jobs
