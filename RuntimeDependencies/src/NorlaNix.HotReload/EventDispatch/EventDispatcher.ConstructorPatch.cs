@@ -8,7 +8,7 @@ namespace NorlaNix.HotReload.EventDispatch
     {
         // The first time a class is hooked, its instance constructors get a postfix that queues each new
         // behaviour, so that ProcessQueueCoroutine gives it its proxies at the end of the frame.
-        internal static void gya(Type type)
+        internal static void PatchConstructors(Type type)
         {
             if (!TrackedTypes.Add(type))
             {

@@ -84,7 +84,7 @@ namespace NorlaNix.HotReload.EventDispatch
                 return;
             }
             PatchEvent(behaviourType, methodInfo, kind);
-            gya(behaviourType);
+            PatchConstructors(behaviourType);
             var hasOwnMethod = new Dictionary<Type, bool>
             {
                 {
@@ -110,7 +110,7 @@ namespace NorlaNix.HotReload.EventDispatch
                     HasEventOverride((MonoBehaviour)obj, kind);
                 }
             }
-            ReloadCoordinator.guo();
+            ReloadCoordinator.EnsureStarted();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -255,39 +255,39 @@ namespace NorlaNix.HotReload.EventDispatch
             {
                 case UnityEventKind.OnApplicationPause:
                 case UnityEventKind.OnApplicationFocus:
-                    return SingleArgEventMatcher<bool>.gxg(type, method, kind);
+                    return SingleArgEventMatcher<bool>.AddHook(type, method, kind);
                 case UnityEventKind.OnRenderImage:
-                    return TwoArgEventMatcher<RenderTexture, RenderTexture>.gxp(type, method, kind);
+                    return TwoArgEventMatcher<RenderTexture, RenderTexture>.AddHook(type, method, kind);
                 case UnityEventKind.OnAudioFilterRead:
-                    return TwoArgEventMatcher<float[], int>.gxp(type, method, kind);
+                    return TwoArgEventMatcher<float[], int>.AddHook(type, method, kind);
                 case UnityEventKind.OnAnimatorIK:
-                    return SingleArgEventMatcher<int>.gxg(type, method, kind);
+                    return SingleArgEventMatcher<int>.AddHook(type, method, kind);
                 case UnityEventKind.OnJointBreak:
-                    return SingleArgEventMatcher<float>.gxg(type, method, kind);
+                    return SingleArgEventMatcher<float>.AddHook(type, method, kind);
                 case UnityEventKind.OnJointBreak2D:
-                    return SingleArgEventMatcher<Joint2D>.gxg(type, method, kind);
+                    return SingleArgEventMatcher<Joint2D>.AddHook(type, method, kind);
                 case UnityEventKind.OnParticleCollision:
-                    return SingleArgEventMatcher<GameObject>.gxg(type, method, kind);
+                    return SingleArgEventMatcher<GameObject>.AddHook(type, method, kind);
                 case UnityEventKind.OnTriggerEnter:
                 case UnityEventKind.OnTriggerExit:
                 case UnityEventKind.OnTriggerStay:
-                    return SingleArgEventMatcher<Collider>.gxg(type, method, kind);
+                    return SingleArgEventMatcher<Collider>.AddHook(type, method, kind);
                 case UnityEventKind.OnTriggerEnter2D:
                 case UnityEventKind.OnTriggerExit2D:
                 case UnityEventKind.OnTriggerStay2D:
-                    return SingleArgEventMatcher<Collider2D>.gxg(type, method, kind);
+                    return SingleArgEventMatcher<Collider2D>.AddHook(type, method, kind);
                 case UnityEventKind.OnCollisionEnter:
                 case UnityEventKind.OnCollisionExit:
                 case UnityEventKind.OnCollisionStay:
-                    return SingleArgEventMatcher<Collision>.gxg(type, method, kind);
+                    return SingleArgEventMatcher<Collision>.AddHook(type, method, kind);
                 case UnityEventKind.OnCollisionEnter2D:
                 case UnityEventKind.OnCollisionExit2D:
                 case UnityEventKind.OnCollisionStay2D:
-                    return SingleArgEventMatcher<Collision2D>.gxg(type, method, kind);
+                    return SingleArgEventMatcher<Collision2D>.AddHook(type, method, kind);
                 case UnityEventKind.OnControllerColliderHit:
-                    return SingleArgEventMatcher<ControllerColliderHit>.gxg(type, method, kind);
+                    return SingleArgEventMatcher<ControllerColliderHit>.AddHook(type, method, kind);
                 default:
-                    return DefaultEventMatcher.gwx(type, method, kind);
+                    return DefaultEventMatcher.AddHook(type, method, kind);
             }
         }
 
@@ -297,39 +297,39 @@ namespace NorlaNix.HotReload.EventDispatch
             {
                 case UnityEventKind.OnApplicationPause:
                 case UnityEventKind.OnApplicationFocus:
-                    return SingleArgEventMatcher<bool>.gxh(type, kind);
+                    return SingleArgEventMatcher<bool>.RemoveHook(type, kind);
                 case UnityEventKind.OnRenderImage:
-                    return TwoArgEventMatcher<RenderTexture, RenderTexture>.gxq(type, kind);
+                    return TwoArgEventMatcher<RenderTexture, RenderTexture>.RemoveHook(type, kind);
                 case UnityEventKind.OnAudioFilterRead:
-                    return TwoArgEventMatcher<float[], int>.gxq(type, kind);
+                    return TwoArgEventMatcher<float[], int>.RemoveHook(type, kind);
                 case UnityEventKind.OnAnimatorIK:
-                    return SingleArgEventMatcher<int>.gxh(type, kind);
+                    return SingleArgEventMatcher<int>.RemoveHook(type, kind);
                 case UnityEventKind.OnJointBreak:
-                    return SingleArgEventMatcher<float>.gxh(type, kind);
+                    return SingleArgEventMatcher<float>.RemoveHook(type, kind);
                 case UnityEventKind.OnJointBreak2D:
-                    return SingleArgEventMatcher<Joint2D>.gxh(type, kind);
+                    return SingleArgEventMatcher<Joint2D>.RemoveHook(type, kind);
                 case UnityEventKind.OnParticleCollision:
-                    return SingleArgEventMatcher<GameObject>.gxh(type, kind);
+                    return SingleArgEventMatcher<GameObject>.RemoveHook(type, kind);
                 case UnityEventKind.OnTriggerEnter:
                 case UnityEventKind.OnTriggerExit:
                 case UnityEventKind.OnTriggerStay:
-                    return SingleArgEventMatcher<Collider>.gxh(type, kind);
+                    return SingleArgEventMatcher<Collider>.RemoveHook(type, kind);
                 case UnityEventKind.OnTriggerEnter2D:
                 case UnityEventKind.OnTriggerExit2D:
                 case UnityEventKind.OnTriggerStay2D:
-                    return SingleArgEventMatcher<Collider2D>.gxh(type, kind);
+                    return SingleArgEventMatcher<Collider2D>.RemoveHook(type, kind);
                 case UnityEventKind.OnCollisionEnter:
                 case UnityEventKind.OnCollisionExit:
                 case UnityEventKind.OnCollisionStay:
-                    return SingleArgEventMatcher<Collision>.gxh(type, kind);
+                    return SingleArgEventMatcher<Collision>.RemoveHook(type, kind);
                 case UnityEventKind.OnCollisionEnter2D:
                 case UnityEventKind.OnCollisionExit2D:
                 case UnityEventKind.OnCollisionStay2D:
-                    return SingleArgEventMatcher<Collision2D>.gxh(type, kind);
+                    return SingleArgEventMatcher<Collision2D>.RemoveHook(type, kind);
                 case UnityEventKind.OnControllerColliderHit:
-                    return SingleArgEventMatcher<ControllerColliderHit>.gxh(type, kind);
+                    return SingleArgEventMatcher<ControllerColliderHit>.RemoveHook(type, kind);
                 default:
-                    return DefaultEventMatcher.gwy(type, kind);
+                    return DefaultEventMatcher.RemoveHook(type, kind);
             }
         }
 
@@ -339,39 +339,39 @@ namespace NorlaNix.HotReload.EventDispatch
             {
                 case UnityEventKind.OnApplicationPause:
                 case UnityEventKind.OnApplicationFocus:
-                    return SingleArgEventMatcher<bool>.gxe();
+                    return SingleArgEventMatcher<bool>.HasHooks();
                 case UnityEventKind.OnRenderImage:
-                    return TwoArgEventMatcher<RenderTexture, RenderTexture>.gxn();
+                    return TwoArgEventMatcher<RenderTexture, RenderTexture>.HasHooks();
                 case UnityEventKind.OnAudioFilterRead:
-                    return TwoArgEventMatcher<float[], int>.gxn();
+                    return TwoArgEventMatcher<float[], int>.HasHooks();
                 case UnityEventKind.OnAnimatorIK:
-                    return SingleArgEventMatcher<int>.gxe();
+                    return SingleArgEventMatcher<int>.HasHooks();
                 case UnityEventKind.OnJointBreak:
-                    return SingleArgEventMatcher<float>.gxe();
+                    return SingleArgEventMatcher<float>.HasHooks();
                 case UnityEventKind.OnJointBreak2D:
-                    return SingleArgEventMatcher<Joint2D>.gxe();
+                    return SingleArgEventMatcher<Joint2D>.HasHooks();
                 case UnityEventKind.OnParticleCollision:
-                    return SingleArgEventMatcher<GameObject>.gxe();
+                    return SingleArgEventMatcher<GameObject>.HasHooks();
                 case UnityEventKind.OnTriggerEnter:
                 case UnityEventKind.OnTriggerExit:
                 case UnityEventKind.OnTriggerStay:
-                    return SingleArgEventMatcher<Collider>.gxe();
+                    return SingleArgEventMatcher<Collider>.HasHooks();
                 case UnityEventKind.OnTriggerEnter2D:
                 case UnityEventKind.OnTriggerExit2D:
                 case UnityEventKind.OnTriggerStay2D:
-                    return SingleArgEventMatcher<Collider2D>.gxe();
+                    return SingleArgEventMatcher<Collider2D>.HasHooks();
                 case UnityEventKind.OnCollisionEnter:
                 case UnityEventKind.OnCollisionExit:
                 case UnityEventKind.OnCollisionStay:
-                    return SingleArgEventMatcher<Collision>.gxe();
+                    return SingleArgEventMatcher<Collision>.HasHooks();
                 case UnityEventKind.OnCollisionEnter2D:
                 case UnityEventKind.OnCollisionExit2D:
                 case UnityEventKind.OnCollisionStay2D:
-                    return SingleArgEventMatcher<Collision2D>.gxe();
+                    return SingleArgEventMatcher<Collision2D>.HasHooks();
                 case UnityEventKind.OnControllerColliderHit:
-                    return SingleArgEventMatcher<ControllerColliderHit>.gxe();
+                    return SingleArgEventMatcher<ControllerColliderHit>.HasHooks();
                 default:
-                    return DefaultEventMatcher.gwv();
+                    return DefaultEventMatcher.HasHooks();
             }
         }
 
@@ -401,129 +401,129 @@ namespace NorlaNix.HotReload.EventDispatch
             switch (kind)
             {
                 case UnityEventKind.Awake:
-                    return ProxyEventMatcher<AwakeEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<AwakeEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnEnable:
-                    return ProxyEventMatcher<OnEnableEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnEnableEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.Reset:
-                    return ProxyEventMatcher<ResetEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<ResetEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.Start:
-                    return ProxyEventMatcher<StartEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<StartEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.FixedUpdate:
-                    return ProxyEventMatcher<FixedUpdateEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<FixedUpdateEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.Update:
-                    return ProxyEventMatcher<UpdateEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<UpdateEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.LateUpdate:
-                    return ProxyEventMatcher<LateUpdateEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<LateUpdateEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnPreCull:
-                    return ProxyEventMatcher<OnPreCullEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnPreCullEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnWillRenderObject:
-                    return ProxyEventMatcher<OnWillRenderObjectEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnWillRenderObjectEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnBecameVisible:
-                    return ProxyEventMatcher<OnBecameVisibleEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnBecameVisibleEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnBecameInvisible:
-                    return ProxyEventMatcher<OnBecameInvisibleEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnBecameInvisibleEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnPreRender:
-                    return ProxyEventMatcher<OnPreRenderEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnPreRenderEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnRenderObject:
-                    return ProxyEventMatcher<OnRenderObjectEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnRenderObjectEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnPostRender:
-                    return ProxyEventMatcher<OnPostRenderEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnPostRenderEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnRenderImage:
-                    return ProxyTwoArgEventMatcher<OnRenderImageEventProxy, RenderTexture, RenderTexture>.hbk(behaviour, type, kind);
+                    return ProxyTwoArgEventMatcher<OnRenderImageEventProxy, RenderTexture, RenderTexture>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnGUI:
-                    return ProxyEventMatcher<OnGUIEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnGUIEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnApplicationPause:
-                    return ProxyArgEventMatcher<OnApplicationPauseEventProxy, bool>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnApplicationPauseEventProxy, bool>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnApplicationQuit:
-                    return ProxyEventMatcher<OnApplicationQuitEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnApplicationQuitEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnDisable:
-                    return ProxyEventMatcher<OnDisableEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnDisableEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnDestroy:
-                    return ProxyEventMatcher<OnDestroyEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnDestroyEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnApplicationFocus:
-                    return ProxyArgEventMatcher<OnApplicationFocusEventProxy, bool>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnApplicationFocusEventProxy, bool>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnAnimatorMove:
-                    return ProxyEventMatcher<OnAnimatorMoveEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnAnimatorMoveEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnBeforeTransformParentChanged:
-                    return ProxyEventMatcher<OnBeforeTransformParentChangedEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnBeforeTransformParentChangedEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnCanvasGroupChanged:
-                    return ProxyEventMatcher<OnCanvasGroupChangedEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnCanvasGroupChangedEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnCanvasHierarchyChanged:
-                    return ProxyEventMatcher<OnCanvasHierarchyChangedEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnCanvasHierarchyChangedEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnConnectedToServer:
-                    return ProxyEventMatcher<OnConnectedToServerEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnConnectedToServerEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnDidApplyAnimationProperties:
-                    return ProxyEventMatcher<OnDidApplyAnimationPropertiesEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnDidApplyAnimationPropertiesEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnDrawGizmos:
-                    return ProxyEventMatcher<OnDrawGizmosEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnDrawGizmosEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnDrawGizmosSelected:
-                    return ProxyEventMatcher<OnDrawGizmosSelectedEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnDrawGizmosSelectedEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnMouseDown:
-                    return ProxyEventMatcher<OnMouseDownEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnMouseDownEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnMouseDrag:
-                    return ProxyEventMatcher<OnMouseDragEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnMouseDragEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnMouseEnter:
-                    return ProxyEventMatcher<OnMouseEnterEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnMouseEnterEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnMouseExit:
-                    return ProxyEventMatcher<OnMouseExitEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnMouseExitEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnMouseOver:
-                    return ProxyEventMatcher<OnMouseOverEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnMouseOverEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnMouseUp:
-                    return ProxyEventMatcher<OnMouseUpEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnMouseUpEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnMouseUpAsButton:
-                    return ProxyEventMatcher<OnMouseUpAsButtonEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnMouseUpAsButtonEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnParticleSystemStopped:
-                    return ProxyEventMatcher<OnParticleSystemStoppedEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnParticleSystemStoppedEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnParticleTrigger:
-                    return ProxyEventMatcher<OnParticleTriggerEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnParticleTriggerEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnParticleUpdateJobScheduled:
-                    return ProxyEventMatcher<OnParticleUpdateJobScheduledEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnParticleUpdateJobScheduledEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnRectTransformDimensionsChange:
-                    return ProxyEventMatcher<OnRectTransformDimensionsChangeEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnRectTransformDimensionsChangeEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnServerInitialized:
-                    return ProxyEventMatcher<OnServerInitializedEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnServerInitializedEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnTransformChildrenChanged:
-                    return ProxyEventMatcher<OnTransformChildrenChangedEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnTransformChildrenChangedEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnTransformParentChanged:
-                    return ProxyEventMatcher<OnTransformParentChangedEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnTransformParentChangedEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnValidate:
-                    return ProxyEventMatcher<OnValidateEventProxy>.hak(behaviour, type, kind);
+                    return ProxyEventMatcher<OnValidateEventProxy>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnAudioFilterRead:
-                    return ProxyTwoArgEventMatcher<OnAudioFilterReadEventProxy, float[], int>.hbk(behaviour, type, kind);
+                    return ProxyTwoArgEventMatcher<OnAudioFilterReadEventProxy, float[], int>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnAnimatorIK:
-                    return ProxyArgEventMatcher<OnAnimatorIKEventProxy, int>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnAnimatorIKEventProxy, int>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnJointBreak:
-                    return ProxyArgEventMatcher<OnJointBreakEventProxy, float>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnJointBreakEventProxy, float>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnJointBreak2D:
-                    return ProxyArgEventMatcher<OnJointBreak2DEventProxy, Joint2D>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnJointBreak2DEventProxy, Joint2D>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnParticleCollision:
-                    return ProxyArgEventMatcher<OnParticleCollisionEventProxy, GameObject>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnParticleCollisionEventProxy, GameObject>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnTriggerEnter:
-                    return ProxyArgEventMatcher<OnTriggerEnterEventProxy, Collider>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnTriggerEnterEventProxy, Collider>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnTriggerEnter2D:
-                    return ProxyArgEventMatcher<OnTriggerEnter2DEventProxy, Collider2D>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnTriggerEnter2DEventProxy, Collider2D>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnTriggerExit:
-                    return ProxyArgEventMatcher<OnTriggerExitEventProxy, Collider>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnTriggerExitEventProxy, Collider>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnTriggerExit2D:
-                    return ProxyArgEventMatcher<OnTriggerExit2DEventProxy, Collider2D>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnTriggerExit2DEventProxy, Collider2D>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnTriggerStay:
-                    return ProxyArgEventMatcher<OnTriggerStayEventProxy, Collider>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnTriggerStayEventProxy, Collider>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnTriggerStay2D:
-                    return ProxyArgEventMatcher<OnTriggerStay2DEventProxy, Collider2D>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnTriggerStay2DEventProxy, Collider2D>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnCollisionEnter:
-                    return ProxyArgEventMatcher<OnCollisionEnterEventProxy, Collision>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnCollisionEnterEventProxy, Collision>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnCollisionEnter2D:
-                    return ProxyArgEventMatcher<OnCollisionEnter2DEventProxy, Collision2D>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnCollisionEnter2DEventProxy, Collision2D>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnCollisionExit:
-                    return ProxyArgEventMatcher<OnCollisionExitEventProxy, Collision>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnCollisionExitEventProxy, Collision>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnCollisionExit2D:
-                    return ProxyArgEventMatcher<OnCollisionExit2DEventProxy, Collision2D>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnCollisionExit2DEventProxy, Collision2D>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnCollisionStay:
-                    return ProxyArgEventMatcher<OnCollisionStayEventProxy, Collision>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnCollisionStayEventProxy, Collision>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnCollisionStay2D:
-                    return ProxyArgEventMatcher<OnCollisionStay2DEventProxy, Collision2D>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnCollisionStay2DEventProxy, Collision2D>.AttachProxy(behaviour, type, kind);
                 case UnityEventKind.OnControllerColliderHit:
-                    return ProxyArgEventMatcher<OnControllerColliderHitEventProxy, ControllerColliderHit>.hax(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnControllerColliderHitEventProxy, ControllerColliderHit>.AttachProxy(behaviour, type, kind);
                 default:
                     return false;
             }
@@ -534,129 +534,129 @@ namespace NorlaNix.HotReload.EventDispatch
             switch (kind)
             {
                 case UnityEventKind.Awake:
-                    return ProxyEventMatcher<AwakeEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<AwakeEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnEnable:
-                    return ProxyEventMatcher<OnEnableEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnEnableEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.Reset:
-                    return ProxyEventMatcher<ResetEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<ResetEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.Start:
-                    return ProxyEventMatcher<StartEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<StartEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.FixedUpdate:
-                    return ProxyEventMatcher<FixedUpdateEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<FixedUpdateEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.Update:
-                    return ProxyEventMatcher<UpdateEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<UpdateEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.LateUpdate:
-                    return ProxyEventMatcher<LateUpdateEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<LateUpdateEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnPreCull:
-                    return ProxyEventMatcher<OnPreCullEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnPreCullEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnWillRenderObject:
-                    return ProxyEventMatcher<OnWillRenderObjectEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnWillRenderObjectEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnBecameVisible:
-                    return ProxyEventMatcher<OnBecameVisibleEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnBecameVisibleEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnBecameInvisible:
-                    return ProxyEventMatcher<OnBecameInvisibleEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnBecameInvisibleEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnPreRender:
-                    return ProxyEventMatcher<OnPreRenderEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnPreRenderEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnRenderObject:
-                    return ProxyEventMatcher<OnRenderObjectEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnRenderObjectEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnPostRender:
-                    return ProxyEventMatcher<OnPostRenderEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnPostRenderEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnRenderImage:
-                    return ProxyTwoArgEventMatcher<OnRenderImageEventProxy, RenderTexture, RenderTexture>.hbm(behaviour, type, kind);
+                    return ProxyTwoArgEventMatcher<OnRenderImageEventProxy, RenderTexture, RenderTexture>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnGUI:
-                    return ProxyEventMatcher<OnGUIEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnGUIEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnApplicationPause:
-                    return ProxyArgEventMatcher<OnApplicationPauseEventProxy, bool>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnApplicationPauseEventProxy, bool>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnApplicationQuit:
-                    return ProxyEventMatcher<OnApplicationQuitEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnApplicationQuitEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnDisable:
-                    return ProxyEventMatcher<OnDisableEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnDisableEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnDestroy:
-                    return ProxyEventMatcher<OnDestroyEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnDestroyEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnApplicationFocus:
-                    return ProxyArgEventMatcher<OnApplicationFocusEventProxy, bool>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnApplicationFocusEventProxy, bool>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnAnimatorMove:
-                    return ProxyEventMatcher<OnAnimatorMoveEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnAnimatorMoveEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnBeforeTransformParentChanged:
-                    return ProxyEventMatcher<OnBeforeTransformParentChangedEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnBeforeTransformParentChangedEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnCanvasGroupChanged:
-                    return ProxyEventMatcher<OnCanvasGroupChangedEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnCanvasGroupChangedEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnCanvasHierarchyChanged:
-                    return ProxyEventMatcher<OnCanvasHierarchyChangedEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnCanvasHierarchyChangedEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnConnectedToServer:
-                    return ProxyEventMatcher<OnConnectedToServerEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnConnectedToServerEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnDidApplyAnimationProperties:
-                    return ProxyEventMatcher<OnDidApplyAnimationPropertiesEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnDidApplyAnimationPropertiesEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnDrawGizmos:
-                    return ProxyEventMatcher<OnDrawGizmosEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnDrawGizmosEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnDrawGizmosSelected:
-                    return ProxyEventMatcher<OnDrawGizmosSelectedEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnDrawGizmosSelectedEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnMouseDown:
-                    return ProxyEventMatcher<OnMouseDownEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnMouseDownEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnMouseDrag:
-                    return ProxyEventMatcher<OnMouseDragEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnMouseDragEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnMouseEnter:
-                    return ProxyEventMatcher<OnMouseEnterEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnMouseEnterEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnMouseExit:
-                    return ProxyEventMatcher<OnMouseExitEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnMouseExitEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnMouseOver:
-                    return ProxyEventMatcher<OnMouseOverEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnMouseOverEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnMouseUp:
-                    return ProxyEventMatcher<OnMouseUpEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnMouseUpEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnMouseUpAsButton:
-                    return ProxyEventMatcher<OnMouseUpAsButtonEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnMouseUpAsButtonEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnParticleSystemStopped:
-                    return ProxyEventMatcher<OnParticleSystemStoppedEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnParticleSystemStoppedEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnParticleTrigger:
-                    return ProxyEventMatcher<OnParticleTriggerEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnParticleTriggerEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnParticleUpdateJobScheduled:
-                    return ProxyEventMatcher<OnParticleUpdateJobScheduledEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnParticleUpdateJobScheduledEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnRectTransformDimensionsChange:
-                    return ProxyEventMatcher<OnRectTransformDimensionsChangeEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnRectTransformDimensionsChangeEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnServerInitialized:
-                    return ProxyEventMatcher<OnServerInitializedEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnServerInitializedEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnTransformChildrenChanged:
-                    return ProxyEventMatcher<OnTransformChildrenChangedEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnTransformChildrenChangedEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnTransformParentChanged:
-                    return ProxyEventMatcher<OnTransformParentChangedEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnTransformParentChangedEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnValidate:
-                    return ProxyEventMatcher<OnValidateEventProxy>.ham(behaviour, type, kind);
+                    return ProxyEventMatcher<OnValidateEventProxy>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnAudioFilterRead:
-                    return ProxyTwoArgEventMatcher<OnAudioFilterReadEventProxy, float[], int>.hbm(behaviour, type, kind);
+                    return ProxyTwoArgEventMatcher<OnAudioFilterReadEventProxy, float[], int>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnAnimatorIK:
-                    return ProxyArgEventMatcher<OnAnimatorIKEventProxy, int>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnAnimatorIKEventProxy, int>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnJointBreak:
-                    return ProxyArgEventMatcher<OnJointBreakEventProxy, float>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnJointBreakEventProxy, float>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnJointBreak2D:
-                    return ProxyArgEventMatcher<OnJointBreak2DEventProxy, Joint2D>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnJointBreak2DEventProxy, Joint2D>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnParticleCollision:
-                    return ProxyArgEventMatcher<OnParticleCollisionEventProxy, GameObject>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnParticleCollisionEventProxy, GameObject>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnTriggerEnter:
-                    return ProxyArgEventMatcher<OnTriggerEnterEventProxy, Collider>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnTriggerEnterEventProxy, Collider>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnTriggerEnter2D:
-                    return ProxyArgEventMatcher<OnTriggerEnter2DEventProxy, Collider2D>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnTriggerEnter2DEventProxy, Collider2D>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnTriggerExit:
-                    return ProxyArgEventMatcher<OnTriggerExitEventProxy, Collider>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnTriggerExitEventProxy, Collider>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnTriggerExit2D:
-                    return ProxyArgEventMatcher<OnTriggerExit2DEventProxy, Collider2D>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnTriggerExit2DEventProxy, Collider2D>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnTriggerStay:
-                    return ProxyArgEventMatcher<OnTriggerStayEventProxy, Collider>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnTriggerStayEventProxy, Collider>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnTriggerStay2D:
-                    return ProxyArgEventMatcher<OnTriggerStay2DEventProxy, Collider2D>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnTriggerStay2DEventProxy, Collider2D>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnCollisionEnter:
-                    return ProxyArgEventMatcher<OnCollisionEnterEventProxy, Collision>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnCollisionEnterEventProxy, Collision>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnCollisionEnter2D:
-                    return ProxyArgEventMatcher<OnCollisionEnter2DEventProxy, Collision2D>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnCollisionEnter2DEventProxy, Collision2D>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnCollisionExit:
-                    return ProxyArgEventMatcher<OnCollisionExitEventProxy, Collision>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnCollisionExitEventProxy, Collision>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnCollisionExit2D:
-                    return ProxyArgEventMatcher<OnCollisionExit2DEventProxy, Collision2D>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnCollisionExit2DEventProxy, Collision2D>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnCollisionStay:
-                    return ProxyArgEventMatcher<OnCollisionStayEventProxy, Collision>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnCollisionStayEventProxy, Collision>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnCollisionStay2D:
-                    return ProxyArgEventMatcher<OnCollisionStay2DEventProxy, Collision2D>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnCollisionStay2DEventProxy, Collision2D>.DetachProxy(behaviour, type, kind);
                 case UnityEventKind.OnControllerColliderHit:
-                    return ProxyArgEventMatcher<OnControllerColliderHitEventProxy, ControllerColliderHit>.haz(behaviour, type, kind);
+                    return ProxyArgEventMatcher<OnControllerColliderHitEventProxy, ControllerColliderHit>.DetachProxy(behaviour, type, kind);
                 default:
                     return false;
             }

@@ -54,17 +54,17 @@ namespace NorlaNix.HotReload.EventDispatch
     {
         internal static readonly EventHookTable Hooks = new EventHookTable();
 
-        internal static bool gwx(Type type, MethodInfo method, UnityEventKind kind)
+        internal static bool AddHook(Type type, MethodInfo method, UnityEventKind kind)
         {
             return Hooks.Add(type, method, kind);
         }
 
-        internal static bool gwy(Type type, UnityEventKind kind)
+        internal static bool RemoveHook(Type type, UnityEventKind kind)
         {
             return Hooks.Remove(type, kind);
         }
 
-        internal static bool gwv()
+        internal static bool HasHooks()
         {
             return Hooks.Any();
         }
@@ -80,17 +80,17 @@ namespace NorlaNix.HotReload.EventDispatch
     {
         internal static readonly EventHookTable Hooks = new EventHookTable();
 
-        internal static bool gxg(Type type, MethodInfo method, UnityEventKind kind)
+        internal static bool AddHook(Type type, MethodInfo method, UnityEventKind kind)
         {
             return Hooks.Add(type, method, kind);
         }
 
-        internal static bool gxh(Type type, UnityEventKind kind)
+        internal static bool RemoveHook(Type type, UnityEventKind kind)
         {
             return Hooks.Remove(type, kind);
         }
 
-        internal static bool gxe()
+        internal static bool HasHooks()
         {
             return Hooks.Any();
         }
@@ -106,17 +106,17 @@ namespace NorlaNix.HotReload.EventDispatch
     {
         internal static readonly EventHookTable Hooks = new EventHookTable();
 
-        internal static bool gxp(Type type, MethodInfo method, UnityEventKind kind)
+        internal static bool AddHook(Type type, MethodInfo method, UnityEventKind kind)
         {
             return Hooks.Add(type, method, kind);
         }
 
-        internal static bool gxq(Type type, UnityEventKind kind)
+        internal static bool RemoveHook(Type type, UnityEventKind kind)
         {
             return Hooks.Remove(type, kind);
         }
 
-        internal static bool gxn()
+        internal static bool HasHooks()
         {
             return Hooks.Any();
         }
@@ -182,12 +182,12 @@ namespace NorlaNix.HotReload.EventDispatch
 
     internal static class ProxyEventMatcher<TProxy> where TProxy : EventProxy
     {
-        internal static bool hak(MonoBehaviour behaviour, Type type, UnityEventKind kind)
+        internal static bool AttachProxy(MonoBehaviour behaviour, Type type, UnityEventKind kind)
         {
             return EventProxy.Attach<TProxy>(behaviour, DefaultEventMatcher.Hooks, type, kind);
         }
 
-        internal static bool ham(MonoBehaviour behaviour, Type type, UnityEventKind kind)
+        internal static bool DetachProxy(MonoBehaviour behaviour, Type type, UnityEventKind kind)
         {
             return EventProxy.Detach<TProxy>(behaviour, DefaultEventMatcher.Hooks, type, kind);
         }
@@ -195,12 +195,12 @@ namespace NorlaNix.HotReload.EventDispatch
 
     internal static class ProxyArgEventMatcher<TProxy, TArg> where TProxy : EventProxy
     {
-        internal static bool hax(MonoBehaviour behaviour, Type type, UnityEventKind kind)
+        internal static bool AttachProxy(MonoBehaviour behaviour, Type type, UnityEventKind kind)
         {
             return EventProxy.Attach<TProxy>(behaviour, SingleArgEventMatcher<TArg>.Hooks, type, kind);
         }
 
-        internal static bool haz(MonoBehaviour behaviour, Type type, UnityEventKind kind)
+        internal static bool DetachProxy(MonoBehaviour behaviour, Type type, UnityEventKind kind)
         {
             return EventProxy.Detach<TProxy>(behaviour, SingleArgEventMatcher<TArg>.Hooks, type, kind);
         }
@@ -208,12 +208,12 @@ namespace NorlaNix.HotReload.EventDispatch
 
     internal static class ProxyTwoArgEventMatcher<TProxy, T1, T2> where TProxy : EventProxy
     {
-        internal static bool hbk(MonoBehaviour behaviour, Type type, UnityEventKind kind)
+        internal static bool AttachProxy(MonoBehaviour behaviour, Type type, UnityEventKind kind)
         {
             return EventProxy.Attach<TProxy>(behaviour, TwoArgEventMatcher<T1, T2>.Hooks, type, kind);
         }
 
-        internal static bool hbm(MonoBehaviour behaviour, Type type, UnityEventKind kind)
+        internal static bool DetachProxy(MonoBehaviour behaviour, Type type, UnityEventKind kind)
         {
             return EventProxy.Detach<TProxy>(behaviour, TwoArgEventMatcher<T1, T2>.Hooks, type, kind);
         }

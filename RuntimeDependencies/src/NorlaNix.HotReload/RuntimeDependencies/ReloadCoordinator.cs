@@ -8,7 +8,7 @@ namespace NorlaNix.HotReload.RuntimeDependencies
     {
         private static ReloadCoordinator instance;
 
-        internal static void guo()
+        internal static void EnsureStarted()
         {
             if (instance != null)
             {
