@@ -140,16 +140,16 @@ public class EventDispatcherTests
 
         Assert.Empty(rejected.gameObject.GetComponents<EventProxy>());
         Assert.Empty(declaring.gameObject.GetComponents<EventProxy>());
-        Assert.False(EventDispatcher.HasEventHook(typeof(Rejected), UnityEventKind.Update));
-        Assert.False(EventDispatcher.HasEventHook(typeof(Rejected), UnityEventKind.OnTriggerEnter));
-        Assert.False(EventDispatcher.HasEventHook(typeof(Declaring), UnityEventKind.Update));
+        Assert.False(EventDispatcher.RemoveEventHook(typeof(Rejected), UnityEventKind.Update));
+        Assert.False(EventDispatcher.RemoveEventHook(typeof(Rejected), UnityEventKind.OnTriggerEnter));
+        Assert.False(EventDispatcher.RemoveEventHook(typeof(Declaring), UnityEventKind.Update));
     }
 
     [Fact]
     public void RemovingFromAClassThatDeclaresTheMessageWarnsAndKeepsTheHook()
     {
         var update = ReloadedMethods.Get("Update", typeof(Declaring));
-        EventDispatcher.PatchEvent(typeof(Declaring), update, UnityEventKind.Update);
+        EventDispatcher.AddEventHook(typeof(Declaring), update, UnityEventKind.Update);
         var console = Console.Out;
         var log = new StringWriter();
         Console.SetOut(log);
@@ -163,7 +163,7 @@ public class EventDispatcherTests
         }
 
         Assert.Contains("instance method", log.ToString());
-        Assert.True(EventDispatcher.HasEventHook(typeof(Declaring), UnityEventKind.Update));
+        Assert.True(EventDispatcher.RemoveEventHook(typeof(Declaring), UnityEventKind.Update));
     }
 
     [Fact]

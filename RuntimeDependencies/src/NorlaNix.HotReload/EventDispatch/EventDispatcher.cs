@@ -22,7 +22,7 @@ namespace NorlaNix.HotReload.EventDispatch
             return PendingBehaviours.TryDequeue(out behaviour);
         }
 
-        internal static bool HasOverriddenEvents(MonoBehaviour behaviour)
+        internal static bool TryAttachEventProxies(MonoBehaviour behaviour)
         {
             var result = false;
             try
@@ -32,7 +32,7 @@ namespace NorlaNix.HotReload.EventDispatch
                 {
                     foreach (var type in types)
                     {
-                        if (ResolveEventProxy(behaviour, type, kind))
+                        if (AttachProxy(behaviour, type, kind))
                         {
                             break;
                         }
@@ -53,7 +53,7 @@ namespace NorlaNix.HotReload.EventDispatch
             var index = 0;
             while (index < kinds.Length)
             {
-                if (IsEventDispatchable(kinds[index]))
+                if (HasEventHooks(kinds[index]))
                 {
                     return true;
                 }
@@ -83,7 +83,7 @@ namespace NorlaNix.HotReload.EventDispatch
             {
                 return;
             }
-            PatchEvent(behaviourType, methodInfo, kind);
+            AddEventHook(behaviourType, methodInfo, kind);
             PatchConstructors(behaviourType);
             var hasOwnMethod = new Dictionary<Type, bool>
             {
@@ -107,7 +107,7 @@ namespace NorlaNix.HotReload.EventDispatch
                 }
                 if (!hasOwnMethod[objType])
                 {
-                    HasEventOverride((MonoBehaviour)obj, kind);
+                    AttachEventProxy((MonoBehaviour)obj, kind);
                 }
             }
             ReloadCoordinator.EnsureStarted();
@@ -136,7 +136,7 @@ namespace NorlaNix.HotReload.EventDispatch
                 LogWarning(Module1.xb<string>(-598401459));
                 return;
             }
-            HasEventHook(behaviourType, kind);
+            RemoveEventHook(behaviourType, kind);
             var hasOwnMethod = new Dictionary<Type, bool>
             {
                 {
@@ -159,7 +159,7 @@ namespace NorlaNix.HotReload.EventDispatch
                 }
                 if (!hasOwnMethod[objType])
                 {
-                    InvokeEvent((MonoBehaviour)obj, kind);
+                    RefreshEventProxy((MonoBehaviour)obj, kind);
                 }
             }
         }
@@ -173,7 +173,7 @@ namespace NorlaNix.HotReload.EventDispatch
                 var index = 0;
                 while (index < DeferredBehaviours.Count)
                 {
-                    if (HasOverriddenEvents(DeferredBehaviours[index]))
+                    if (TryAttachEventProxies(DeferredBehaviours[index]))
                     {
                         DeferredBehaviours.RemoveAt(index);
                     }
@@ -185,7 +185,7 @@ namespace NorlaNix.HotReload.EventDispatch
                 MonoBehaviour behaviour;
                 while (TryDequeueBehaviour(out behaviour))
                 {
-                    if (!HasOverriddenEvents(behaviour))
+                    if (!TryAttachEventProxies(behaviour))
                     {
                         DeferredBehaviours.Add(behaviour);
                     }
@@ -249,7 +249,7 @@ namespace NorlaNix.HotReload.EventDispatch
             }
         }
 
-        internal static bool PatchEvent(Type type, MethodInfo method, UnityEventKind kind)
+        internal static bool AddEventHook(Type type, MethodInfo method, UnityEventKind kind)
         {
             switch (kind)
             {
@@ -291,7 +291,7 @@ namespace NorlaNix.HotReload.EventDispatch
             }
         }
 
-        internal static bool HasEventHook(Type type, UnityEventKind kind)
+        internal static bool RemoveEventHook(Type type, UnityEventKind kind)
         {
             switch (kind)
             {
@@ -333,7 +333,7 @@ namespace NorlaNix.HotReload.EventDispatch
             }
         }
 
-        internal static bool IsEventDispatchable(UnityEventKind kind)
+        internal static bool HasEventHooks(UnityEventKind kind)
         {
             switch (kind)
             {
@@ -375,11 +375,11 @@ namespace NorlaNix.HotReload.EventDispatch
             }
         }
 
-        internal static bool HasEventOverride(MonoBehaviour behaviour, UnityEventKind kind)
+        internal static bool AttachEventProxy(MonoBehaviour behaviour, UnityEventKind kind)
         {
             foreach (var type in GetBaseTypes(GetObjectType(behaviour)))
             {
-                if (ResolveEventProxy(behaviour, type, kind))
+                if (AttachProxy(behaviour, type, kind))
                 {
                     return true;
                 }
@@ -387,16 +387,16 @@ namespace NorlaNix.HotReload.EventDispatch
             return false;
         }
 
-        internal static void InvokeEvent(MonoBehaviour behaviour, UnityEventKind kind)
+        internal static void RefreshEventProxy(MonoBehaviour behaviour, UnityEventKind kind)
         {
             foreach (var type in GetBaseTypes(GetObjectType(behaviour)))
             {
-                ResolveEventInvoker(behaviour, type, kind);
+                DetachProxy(behaviour, type, kind);
             }
-            HasEventOverride(behaviour, kind);
+            AttachEventProxy(behaviour, kind);
         }
 
-        internal static bool ResolveEventProxy(MonoBehaviour behaviour, Type type, UnityEventKind kind)
+        internal static bool AttachProxy(MonoBehaviour behaviour, Type type, UnityEventKind kind)
         {
             switch (kind)
             {
@@ -529,7 +529,7 @@ namespace NorlaNix.HotReload.EventDispatch
             }
         }
 
-        internal static bool ResolveEventInvoker(MonoBehaviour behaviour, Type type, UnityEventKind kind)
+        internal static bool DetachProxy(MonoBehaviour behaviour, Type type, UnityEventKind kind)
         {
             switch (kind)
             {
