@@ -24,7 +24,6 @@ namespace NorlaNix.HotReload.EventDispatch
 
         internal static bool TryAttachEventProxies(MonoBehaviour behaviour)
         {
-            var result = false;
             try
             {
                 var types = GetBaseTypes(GetObjectType(behaviour));
@@ -38,13 +37,12 @@ namespace NorlaNix.HotReload.EventDispatch
                         }
                     }
                 }
-                result = true;
+                return true;
             }
             catch
             {
-                result = false;
+                return false;
             }
-            return result;
         }
 
         internal static bool HasSubscribedEvents()

@@ -30,12 +30,12 @@ namespace NorlaNix.HotReload.h
 		}
 
 		public PatchInfoAttribute(string id)
-			: this(id, (string) null)
+			: this(id, null)
 		{
 		}
 
 		public PatchInfoAttribute(int priority)
-			: this(priority, (string) null)
+			: this(priority, null)
 		{
 		}
 
@@ -48,7 +48,7 @@ namespace NorlaNix.HotReload.h
 
 		public PatchInfoAttribute(int priority, string description)
 		{
-			Id = (string) null;
+			Id = null;
 			Priority = priority;
 			Description = description;
 		}

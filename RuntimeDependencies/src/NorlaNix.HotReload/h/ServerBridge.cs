@@ -25,15 +25,15 @@ namespace NorlaNix.HotReload.h
 			{
 				{
 					Module1.xc<string>(-205721634),
-					(object) first
+					first
 				},
 				{
 					Module1.xc<string>(375694823),
-					(object) second
+					second
 				},
 				{
 					Module1.xc<string>(-86168560),
-					(object) (bool) InvokeMethod(FindMethod(FindType(LoadAssembly(Module1.wz<string>(199939439)), Module1.xb<string>(274041504)), Module1.wy<string>(-1746685637)), (object) null, (object[]) null)
+					InvokeMethod(FindMethod(FindType(LoadAssembly(Module1.wz<string>(199939439)), Module1.xb<string>(274041504)), Module1.wy<string>(-1746685637)), null, null)
 				}
 			};
 		}
@@ -45,7 +45,7 @@ namespace NorlaNix.HotReload.h
 			{
 				{
 					Module1.xa<string>(-1305895879),
-					(object) (bool) InvokeMethod(FindMethod(FindType(LoadAssembly(Module1.xc<string>(1076664354)), Module1.xa<string>(-5115021)), Module1.wz<string>(-794448220)), (object) null, (object[]) null)
+					InvokeMethod(FindMethod(FindType(LoadAssembly(Module1.xc<string>(1076664354)), Module1.xa<string>(-5115021)), Module1.wz<string>(-794448220)), null, null)
 				}
 			};
 		}
